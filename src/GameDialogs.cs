@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameDialogs : MonoBehaviour {
+	public GameObject successDialog;
+
+	public void Dia_Success () {
+		successDialog.SetActive (true);
+	}
+}
