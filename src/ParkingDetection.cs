@@ -42,12 +42,10 @@ public class ParkingDetection : MonoBehaviour
 				CashText.text = CashCount.ToString ();
 		}
 	
-		/// <summary>
-		/// success is never reset, so while it is true a new complete coroutine starts every frame.
-		/// </summary>
 		void Update ()
 		{
 				if (success) {
+						success = false;
 						StartCoroutine ("complete");
 				
 				}
