@@ -10,9 +10,7 @@ public class passengerMovement : MonoBehaviour {
 	}
 	
 	void Update () {
-		GameObject take= GameObject.Find("Car");
-		ParkingDetection flag= take.GetComponent<ParkingDetection>();	
-		col = flag.collision;
+		col = GameObject.Find("Car").GetComponent<ParkingDetection>().collision;
 		// Once parking is detected, walking stays on; nothing here disables it again.
 		if (col){
 			GetComponent<CharterScript>().enabled = true;
